@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace MyShapes.SDK
+{
+  /// <summary>
+  /// Resizes the target shape directly by the mouse movement since the last event, not on a preview
+  /// copy.
+  /// </summary>
+  public sealed class ShapeResizeContext : IInteractionContext
+  {
+
+    private Shape2D shapetomove;
+    private Point startpoint = Point.Empty;
+    public ShapeResizeContext(Shape2D targetShape)
+    {
+      shapetomove = targetShape;
+    }
+
+    public void Begin(InteractionEvent starterEvent)
+    {
+      // Kept so each later event is measured against the previous mouse position.
+      startpoint = starterEvent.GetData<MouseEventArgs>().Location;
+
+    }
+
+    public void ProcessEvent(InteractionEvent processedEvent)
+    {
+      MouseEventArgs e = processedEvent.GetData<MouseEventArgs>();
+      
+      //--- Calculo o delta baseado na anterior
+      int dx = e.Location.X - startpoint.X;
+      int dy = e.Location.Y - startpoint.Y;
+      //--- Atualizo a posicao inicial baseada no offset
+      startpoint = new Point(startpoint.X + dx, startpoint.Y + dy);
+
+      // Width and height are not clamped here, so dragging past the top-left corner can make them
+      // zero or negative.
+      shapetomove.Inflate(dx, dy);
+
+    }
+
+    public void Commit()
+    {
+    }
+
+    public void Rollback()
+    {
+    }
+  }
+}
