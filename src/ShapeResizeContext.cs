@@ -5,13 +5,14 @@ namespace MyShapes.SDK
 {
   /// <summary>
   /// Resizes the target shape directly by the mouse movement since the last event, not on a preview
-  /// copy.
+  /// copy; rollback puts back the bounds it had at begin.
   /// </summary>
   public sealed class ShapeResizeContext : IInteractionContext
   {
 
     private Shape2D shapetomove;
     private Point startpoint = Point.Empty;
+    private Rectangle startbounds;
     public ShapeResizeContext(Shape2D targetShape)
     {
       shapetomove = targetShape;
@@ -21,7 +22,7 @@ namespace MyShapes.SDK
     {
       // Kept so each later event is measured against the previous mouse position.
       startpoint = starterEvent.GetData<MouseEventArgs>().Location;
-
+      startbounds = shapetomove.Bounds;
     }
 
     public void ProcessEvent(InteractionEvent processedEvent)
@@ -46,6 +47,7 @@ namespace MyShapes.SDK
 
     public void Rollback()
     {
+      shapetomove.Bounds = startbounds;
     }
   }
 }

@@ -131,6 +131,16 @@ namespace MyShapes.SDK.Tests
     }
 
     [Fact]
+    public void Job6_CancelDuringAResizePutsTheBoundsBack()
+    {
+      BoxShape box = Box(100, 100, 50, 50);
+      Mouse(InteractionTaskTypes.MouseDown, 145, 145);
+      Mouse(InteractionTaskTypes.MouseMove, 165, 155);
+      interaction.CancelTransaction();
+      Assert.Equal(new Rectangle(100, 100, 50, 50), box.Bounds);
+    }
+
+    [Fact]
     public void Job7_RightButtonStartsNoEdit()
     {
       BoxShape box = Box(100, 100, 50, 50);
