@@ -96,7 +96,7 @@ namespace MyShapes.SDK
 
     public static List<Point> SimplifyPoints(List<Point> points, double heightTolerance)
     {
-      return Geometry.DouglasPeuckerReduction(points, 1);
+      return Geometry.DouglasPeuckerReduction(points, heightTolerance);
 
     }
 

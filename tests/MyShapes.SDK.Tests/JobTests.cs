@@ -175,6 +175,10 @@ namespace MyShapes.SDK.Tests
 
       List<Point> points = new List<Point> { new Point(0, 0), new Point(5, 1), new Point(10, 8), new Point(20, 0) };
       Assert.Equal(new List<Point> { points[0], points[2], points[3] }, Geometry.DouglasPeuckerReduction(points, 3));
+
+      List<Point> bump = new List<Point> { new Point(0, 0), new Point(5, 3), new Point(10, 0) };
+      Assert.Equal(2, Geometry.SimplifyPoints(bump, 5).Count);
+      Assert.Equal(3, Geometry.SimplifyPoints(bump, 1).Count);
     }
 
     [Fact]
