@@ -118,26 +118,19 @@ namespace MyShapes.SDK.Tests
       Assert.Equal(new Point(210, 210), line.StartPoint);
     }
 
-    [Fact]
-    public void Job6_CancelDuringAMoveDropsTheEdit()
+    [Theory]
+    [InlineData(120, 120)]
+    [InlineData(145, 145)]
+    public void Job6_CancelDuringAMoveOrAResizeDropsTheEdit(int x, int y)
     {
+      // The first press moves the box, the second is in its resize handle.
       BoxShape box = Box(100, 100, 50, 50);
-      Mouse(InteractionTaskTypes.MouseDown, 120, 120);
-      Mouse(InteractionTaskTypes.MouseMove, 130, 140);
+      Mouse(InteractionTaskTypes.MouseDown, x, y);
+      Mouse(InteractionTaskTypes.MouseMove, x + 20, y + 10);
       interaction.CancelTransaction();
-      Mouse(InteractionTaskTypes.MouseUp, 130, 140);
+      Mouse(InteractionTaskTypes.MouseUp, x + 20, y + 10);
       Assert.Equal(new Rectangle(100, 100, 50, 50), box.Bounds);
       Assert.Empty(view.Diagram.TransactionLayer.Shapes);
-    }
-
-    [Fact]
-    public void Job6_CancelDuringAResizePutsTheBoundsBack()
-    {
-      BoxShape box = Box(100, 100, 50, 50);
-      Mouse(InteractionTaskTypes.MouseDown, 145, 145);
-      Mouse(InteractionTaskTypes.MouseMove, 165, 155);
-      interaction.CancelTransaction();
-      Assert.Equal(new Rectangle(100, 100, 50, 50), box.Bounds);
     }
 
     [Fact]
