@@ -10,19 +10,19 @@ namespace MyShapes.SDK
   public sealed class ShapeResizeContext : IInteractionContext
   {
 
-    private Shape2D shapetomove;
+    private Shape2D shapetoresize;
     private Point startpoint = Point.Empty;
     private Rectangle startbounds;
     public ShapeResizeContext(Shape2D targetShape)
     {
-      shapetomove = targetShape;
+      shapetoresize = targetShape;
     }
 
     public void Begin(InteractionEvent starterEvent)
     {
       // Kept so each later event is measured against the previous mouse position.
       startpoint = starterEvent.GetData<MouseEventArgs>().Location;
-      startbounds = shapetomove.Bounds;
+      startbounds = shapetoresize.Bounds;
     }
 
     public void ProcessEvent(InteractionEvent processedEvent)
@@ -37,7 +37,7 @@ namespace MyShapes.SDK
 
       // Width and height are not clamped here, so dragging past the top-left corner can make them
       // zero or negative.
-      shapetomove.Inflate(dx, dy);
+      shapetoresize.Inflate(dx, dy);
 
     }
 
@@ -47,7 +47,7 @@ namespace MyShapes.SDK
 
     public void Rollback()
     {
-      shapetomove.Bounds = startbounds;
+      shapetoresize.Bounds = startbounds;
     }
   }
 }
