@@ -16,7 +16,7 @@ namespace MyShapes.SDK
       set { selectionrectangle = value; }
     }
 
-    private List<Shape> selecteshapes = new List<Shape>();
+    private List<Shape> selectedshapes = new List<Shape>();
     private View parentview;
 
     public Selection(View parentView)
@@ -29,25 +29,25 @@ namespace MyShapes.SDK
     /// </summary>
     public void UpdateSelection()
     {
-      this.selecteshapes.Clear();
+      this.selectedshapes.Clear();
       foreach (Shape s in this.parentview.Diagram.Layers[0].Shapes)
       {
         if (s.IsInRectangle(this.selectionrectangle))
-          selecteshapes.Add(s);
+          selectedshapes.Add(s);
       }
     }
 
     public List<Shape> GetSelectedShapes() 
-    { return selecteshapes; }
+    { return selectedshapes; }
 
     internal bool IsSelected(Shape s)
     {
-      return selecteshapes.Contains(s);
+      return selectedshapes.Contains(s);
     }
 
     public void Clear()
     {
-      selecteshapes.Clear();
+      selectedshapes.Clear();
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ namespace MyShapes.SDK
     /// </summary>
     public void Select(Shape s)
     {
-      selecteshapes.Add(s);
+      selectedshapes.Add(s);
     }
   }
 }
