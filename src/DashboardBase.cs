@@ -98,9 +98,9 @@ namespace MyShapes.SDK
     /// <summary>
     /// Shapes always go on layer 0; layer 1 is kept for preview copies.
     /// </summary>
-    public void AddShape(Shape boxShape)
+    public void AddShape(Shape shape)
     {
-      view.Diagram.Layers[0].Shapes.Add(boxShape);
+      view.Diagram.Layers[0].Shapes.Add(shape);
       this.Invalidate();
     }
 
