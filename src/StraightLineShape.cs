@@ -25,9 +25,7 @@ namespace MyShapes.SDK
       {
         path.AddLine(StartPoint, EndPoint);
         // Uses the one-pixel black pen as the hit width along the line.
-        bool result = path.IsOutlineVisible(worldPoint, Pens.Black);
-        path.Dispose();
-        return result;
+        return path.IsOutlineVisible(worldPoint, Pens.Black);
       }
     }
 
