@@ -120,7 +120,7 @@ namespace MyShapes.SDK
       pointIndexsToKeep.Add(lastPoint);
 
       //The first and the last point cannot be the same
-      while (Points[firstPoint].Equals(Points[lastPoint]))
+      while (lastPoint > firstPoint && Points[firstPoint].Equals(Points[lastPoint]))
       {
         lastPoint--;
       }

@@ -172,6 +172,9 @@ namespace MyShapes.SDK.Tests
       List<Point> bump = new List<Point> { new Point(0, 0), new Point(5, 3), new Point(10, 0) };
       Assert.Equal(2, Geometry.SimplifyPoints(bump, 5).Count);
       Assert.Equal(3, Geometry.SimplifyPoints(bump, 1).Count);
+
+      List<Point> still = new List<Point> { new Point(4, 4), new Point(4, 4), new Point(4, 4) };
+      Assert.Equal(new List<Point> { still[0], still[2] }, Geometry.DouglasPeuckerReduction(still, 1));
     }
 
     [Fact]
