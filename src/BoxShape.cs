@@ -50,9 +50,7 @@ namespace MyShapes.SDK
           view.Selection.Select(this);
         }
       }
-      // The handle test uses the raw mouse location while the hit test used world coordinates; the
-      // two agree only while offset is zero and zoom is one.
-      if (this.ResizeGlyphRectangle.Contains(mouse.Location))
+      if (this.ResizeGlyphRectangle.Contains(view.GetWorldPoint(mouse.Location)))
         return new ShapeResizeContext(this);
 
       return new SelectionMoveContext(view);

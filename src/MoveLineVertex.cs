@@ -31,9 +31,9 @@ namespace MyShapes.SDK
       int dx = e.Location.X - startpoint.X;
       int dy = e.Location.Y - startpoint.Y;
       if (movestart)
-        targetline.StartPoint = new Point(startpoint.X + dx, startpoint.Y + dy);
+        targetline.StartPoint = new Point(targetline.StartPoint.X + dx, targetline.StartPoint.Y + dy);
       else
-        targetline.EndPoint = new Point(startpoint.X + dx, startpoint.Y + dy);
+        targetline.EndPoint = new Point(targetline.EndPoint.X + dx, targetline.EndPoint.Y + dy);
       //--- Atualizo a posicao inicial baseada no offset
       startpoint = new Point(startpoint.X + dx, startpoint.Y + dy);
 

@@ -17,7 +17,7 @@ namespace MyShapes.SDK
 
     public void Begin(InteractionEvent starterEvent)
     {
-      startpoint = starterEvent.GetData<MouseEventArgs>().Location;
+      startpoint = view.GetWorldPoint(starterEvent.GetData<MouseEventArgs>().Location);
 
     }
 
@@ -26,7 +26,7 @@ namespace MyShapes.SDK
       // GetRectangle normalises the corners, so dragging up or left still gives a positive size.
       view.Selection.SelectionRectangle =
         Geometry.GetRectangle(startpoint, 
-        processedEvent.GetData<MouseEventArgs>().Location);
+        view.GetWorldPoint(processedEvent.GetData<MouseEventArgs>().Location));
     }
 
     public void Commit()

@@ -59,7 +59,7 @@ namespace MyShapes.SDK
       MouseEventArgs mouse = e.GetData<MouseEventArgs>();
       // An endpoint grab edits a preview copy on the transaction layer; the start point wins when
       // both are near.
-      if (Geometry.IsNear(StartPoint, mouse.Location))
+      if (Geometry.IsNear(StartPoint, view.GetWorldPoint(mouse.Location)))
       {
         view.Selection.Clear();
         view.Selection.Select(this);
@@ -69,7 +69,7 @@ namespace MyShapes.SDK
         view.Diagram.TransactionLayer.Shapes.Add(copy);
         return new MoveLineVertex(copy, true);
       }
-      if (Geometry.IsNear(EndPoint, mouse.Location))
+      if (Geometry.IsNear(EndPoint, view.GetWorldPoint(mouse.Location)))
       {
         view.Selection.Clear();
         view.Selection.Select(this);

@@ -91,6 +91,11 @@ namespace MyShapes.SDK.Tests
       BoxShape box = Box(100, 100, 50, 50);
       Drag(145, 145, 165, 155);
       Assert.Equal(new Rectangle(100, 100, 70, 60), box.Bounds);
+
+      // With an offset the handle is looked for in world coordinates.
+      view.Offset = new Point(10, 10);
+      Drag(155, 145, 165, 150);
+      Assert.Equal(new Rectangle(100, 100, 80, 65), box.Bounds);
     }
 
     [Fact]
@@ -99,8 +104,13 @@ namespace MyShapes.SDK.Tests
       StraightLineShape line = (StraightLineShape)Add(new StraightLineShape(new Point(0, 0), new Point(100, 0)));
       Drag(98, 2, 120, 30);
       Assert.Equal(new Point(0, 0), line.StartPoint);
-      Assert.Equal(new Point(120, 30), line.EndPoint);
+      Assert.Equal(new Point(122, 28), line.EndPoint);
       Assert.Empty(view.Diagram.TransactionLayer.Shapes);
+
+      view.Offset = new Point(10, 0);
+      Drag(112, 28, 132, 28);
+      Assert.Equal(new Point(0, 0), line.StartPoint);
+      Assert.Equal(new Point(142, 28), line.EndPoint);
     }
 
     [Fact]
@@ -108,7 +118,7 @@ namespace MyShapes.SDK.Tests
     {
       BoxShape box = Box(100, 100, 50, 50);
       StraightLineShape line = (StraightLineShape)Add(new StraightLineShape(new Point(200, 200), new Point(400, 400)));
-      Box(500, 100, 50, 50);
+      BoxShape other = Box(500, 100, 50, 50);
       Drag(90, 90, 210, 210);
       Assert.Equal(new List<Shape> { box, line }, view.Selection.GetSelectedShapes());
       Assert.Equal(Rectangle.Empty, view.Selection.SelectionRectangle);
@@ -116,6 +126,10 @@ namespace MyShapes.SDK.Tests
       Drag(120, 120, 130, 130);
       Assert.Equal(new Rectangle(110, 110, 50, 50), box.Bounds);
       Assert.Equal(new Point(210, 210), line.StartPoint);
+
+      view.Offset = new Point(100, 0);
+      Drag(390, 90, 460, 160);
+      Assert.Equal(new List<Shape> { other }, view.Selection.GetSelectedShapes());
     }
 
     [Theory]
