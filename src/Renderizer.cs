@@ -23,8 +23,8 @@ namespace MyShapes.SDK
     }
     public void Render(PaintEventArgs e)
     {
-      // The offset is subtracted here while View.GetWorldPoint adds it, so the two agree only at
-      // zero offset.
+      // The offset is subtracted here as View.GetWorldPoint adds it back, but the zoom is divided
+      // out of a window point here and multiplied in there, so the two agree only at zoom one.
       e.Graphics.TranslateTransform(-view.Offset.X, -view.Offset.Y);
       e.Graphics.PageScale = view.ZoomFactor;
 
