@@ -57,9 +57,10 @@ namespace MyShapes.SDK
     public override IInteractionContext GetConext(View view, InteractionEvent e)
     {
       MouseEventArgs mouse = e.GetData<MouseEventArgs>();
+      Point worldpoint = view.GetWorldPoint(mouse.Location);
       // An endpoint grab edits a preview copy on the transaction layer; the start point wins when
       // both are near.
-      if (Geometry.IsNear(StartPoint, view.GetWorldPoint(mouse.Location)))
+      if (Geometry.IsNear(StartPoint, worldpoint))
       {
         view.Selection.Clear();
         view.Selection.Select(this);
@@ -69,7 +70,7 @@ namespace MyShapes.SDK
         view.Diagram.TransactionLayer.Shapes.Add(copy);
         return new MoveLineVertex(copy, true);
       }
-      if (Geometry.IsNear(EndPoint, view.GetWorldPoint(mouse.Location)))
+      if (Geometry.IsNear(EndPoint, worldpoint))
       {
         view.Selection.Clear();
         view.Selection.Select(this);
